@@ -77,9 +77,9 @@ public class TurretPosition : MonoBehaviour
 							FireRocket();
 							audio.clip = Shot;
 				
-							// The shot sound plays only when "Sound Status" is "False" or not set.
-							string isTurn = PlayerPrefs.GetString("Sound Status");
-							if( isTurn == "False" || isTurn == string.Empty )
+							// The shot sound plays only when the menu's "SoundOn" is "True" or not set.
+							string isTurn = PlayerPrefs.GetString("SoundOn");
+							if( isTurn == "True" || isTurn == string.Empty )
 								audio.Play();
 				
 							nextFireTime += fireRate;
@@ -133,8 +133,8 @@ public class TurretPosition : MonoBehaviour
 			{
 				FireRocket();
 				audio.clip = Shot;
-				string isTurn = PlayerPrefs.GetString("Sound Status");
-				if( isTurn == "False" || isTurn == string.Empty )
+				string isTurn = PlayerPrefs.GetString("SoundOn");
+				if( isTurn == "True" || isTurn == string.Empty )
 					audio.Play();
 				nextFireTime += fireRate;
 			}
