@@ -21,7 +21,6 @@ public static class Scenes {
 		menuObject.AddComponent<AudioSource>();
 		Menu menu = menuObject.AddComponent<Menu>();
 		menu.mySkin = Skin(7);
-		menu.MenuAudio = menuObject;
 		menu.cnvs = new GameObject("Canvas");
 		menu.texSoundOn = new Texture2D(144, 158) { name = "sound on" };
 		menu.texSoundOff = new Texture2D(144, 158) { name = "sound off" };
