@@ -125,14 +125,7 @@ namespace UnityEngine
 
 		public static void LoadLevel(int index) { Host.pendingLevel = index; }
 
-		public static void LoadLevel(string name)
-		{
-			int index = Host.Scenes.FindIndex(scene => scene.Key == name);
-			if (index < 0)
-				Debug.Log("Level '" + name + "' is not in the build");
-			else
-				LoadLevel(index);
-		}
+		public static void LoadLevel(string name) { LoadLevel(Host.Scenes.FindIndex(scene => scene.Key == name)); }
 
 		public static void OpenURL(string url) { Console.WriteLine("OpenURL " + url); }
 

@@ -164,12 +164,12 @@ namespace UnityEngine
 	public class Texture : Object
 	{
 		public int width { get; protected set; }
-		public int height { get; protected set; }
 	}
 
+	/// <summary>Only the width is kept: the scripts read no height.</summary>
 	public class Texture2D : Texture
 	{
-		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+		public Texture2D(int width, int height) { this.width = width; }
 	}
 
 	public class GUIStyle
