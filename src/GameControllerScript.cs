@@ -345,6 +345,7 @@ public class GameControllerScript : MonoBehaviour {
 			               string.Empty, a.customStyles[0]))
 			{
 				GameControllerScript.isPause = false;
+				GunScript.isDroneActive = false;
 				Application.LoadLevel(Application.loadedLevel);
 			}
 			if (GUI.Button(new Rect(this.MMX1, this.MMY1, this.MMWidth1, this.MMHeight1),
@@ -373,6 +374,7 @@ public class GameControllerScript : MonoBehaviour {
 			if (GUI.Button(new Rect(this.restartX1, this.restartY1*0.85f, this.restartWidth1, this.restartWidth1),
 			               string.Empty, a.customStyles[0]))
 			{
+				GunScript.isDroneActive = false;
 				Application.LoadLevel(Application.loadedLevel);
 			}
 			if (GUI.Button(new Rect(this.MMX1, this.MMY1*0.85f, this.MMWidth1, this.MMWidth1),

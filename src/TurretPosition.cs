@@ -16,8 +16,8 @@ public class TurretPosition : MonoBehaviour
 	public GUISkin guiSkin ;
 	private Texture texFire ;
 	private Rect rectFire ;
-	private float SW = Screen.width;
-	private float SH = Screen.height;
+	private float SW;
+	private float SH;
 	private bool istexFire = true;
 	private int btnpauseX ;
 	private int btnpauseY ;
@@ -29,6 +29,9 @@ public class TurretPosition : MonoBehaviour
 	public virtual void Start () {
 	
 		LoadMyResources();
+		// The engine forbids Screen in a field initializer, so the size is read here.
+		SW = Screen.width;
+		SH = Screen.height;
 		// Touch positions count y from the bottom while GUI rects count from the top, so y =
 		// SH*0.1 here matches the button drawn at GUI y = SH*0.7.
 		rectFire = new Rect(SW - SH*0.237f ,SH-SH*0.9f,SH*0.216f,SH*0.216f);

@@ -38,8 +38,8 @@ public class Menu : MonoBehaviour
 	[System.NonSerialized]
 	public static bool isLoad = true;
 
-	 float SW = Screen.width;
-	 float SH = Screen.height;
+	 float SW;
+	 float SH;
 	private Rect rectTryMe ;
 	private bool istexTryMe = true ;
 	[System.NonSerialized]
@@ -61,9 +61,6 @@ public class Menu : MonoBehaviour
 // Use this for initialization
 	public Menu()
 	{
-		SW = Screen.width;
-		SH = Screen.height;
-		rectTryMe = new Rect(0 ,Screen.height - Screen.height*0.256f ,Screen.height*0.256f ,Screen.height*0.256f);
 		istexTryMe = true;
     	adBool = true;
 
@@ -71,6 +68,10 @@ public class Menu : MonoBehaviour
 
     public virtual void Start ()
     {
+		// The engine forbids Screen in a constructor, so the layout is read here.
+		SW = Screen.width;
+		SH = Screen.height;
+		rectTryMe = new Rect(0 ,Screen.height - Screen.height*0.256f ,Screen.height*0.256f ,Screen.height*0.256f);
 
 		// isMenuAds is static, so the ad loads only on the first menu Start in each run of the
 		// app.

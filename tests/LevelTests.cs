@@ -48,9 +48,11 @@ public class LevelTests {
 		Host.Frame();
 		Assert.Equal(1, Play.Count("Level Complete"));
 		Assert.Equal("T", PlayerPrefs.GetString("U"));
+		GunScript.isDroneActive = true;
 		Play.Click(450, 430);
 		Assert.Equal(2, Play.Count("LoadLevel 2 Level 2"));
 		Host.Frame();
+		Assert.Contains(") fuelFG", Host.Record);
 		GameControllerScript.tankDestroyedCount = 30;
 		Play.Click(700, 430);
 		Assert.Equal(0, Application.loadedLevel);
@@ -77,9 +79,11 @@ public class LevelTests {
 		Assert.Contains(") Game Over", Host.Record);
 		Assert.DoesNotContain(") healthFG", Host.Record);
 		Assert.Equal("T", PlayerPrefs.GetString("H"));
+		GunScript.isDroneActive = true;
 		Play.Click(450, 400);
 		Host.Frame();
 		Assert.False(EnemyBulletCollision.isPlayerDestroyed);
+		Assert.Contains(") healthFG", Host.Record);
 		Assert.Equal(100, GameControllerScript.maxHealth);
 		Play.Hit(10);
 		Play.Click(700, 400);

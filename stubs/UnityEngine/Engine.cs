@@ -139,10 +139,17 @@ namespace UnityEngine
 		public static float time => (float)(Host.frame * 0.02);
 	}
 
+	/// <summary>Like the engine's, it refuses to be read while a component is being constructed.</summary>
 	public static class Screen
 	{
-		public static int width { get; set; }
-		public static int height { get; set; }
+		internal static bool constructing;
+		static int w, h;
+		public static int width { get => Read(w); set => w = value; }
+		public static int height { get => Read(h); set => h = value; }
+
+		static int Read(int value) => constructing
+			? throw new InvalidOperationException("Screen is not allowed in a MonoBehaviour constructor or field initializer; read it in Awake or Start.")
+			: value;
 	}
 
 	public enum KeyCode { LeftControl }

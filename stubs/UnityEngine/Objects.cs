@@ -52,7 +52,10 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component, new()
 		{
-			T component = new T { gameObject = this };
+			Screen.constructing = true;
+			T component;
+			try { component = new T { gameObject = this }; }
+			finally { Screen.constructing = false; }
 			components.Add(component);
 			return component;
 		}
