@@ -174,7 +174,7 @@ public class GameControllerScript : MonoBehaviour {
 		// resume.
 		this.restartWidth1 = this.pauseDialogWidth/3;
 		this.restartHeight1 = (int) (this.pauseDialogeHeight/4.5f);
-		this.restartX1 = (int) (this.pauseDialogX+this.restartWidth/20);
+		this.restartX1 = this.pauseDialogX+this.restartWidth/20;
 		this.restartY1 = this.pauseDialogY+this.pauseDialogeHeight-this.pauseDialogeHeight/30;
 		this.MMWidth1 = this.restartWidth1;
 		this.MMHeight1 = this.restartHeight1;
@@ -212,17 +212,15 @@ public class GameControllerScript : MonoBehaviour {
 	}
 	
 	public virtual void OnGUI() {
-		bool t = true;
-		GUISkin a = this.guiSkin;
 		// Font sizes scale with screen height, e.g. 720 / 20 = 36. The skin needs at least 10
 		// custom styles, since index 9 is used below.
-		a.customStyles[2].fontSize = Screen.height/20;
-		a.customStyles[3].fontSize = Screen.height/23;
-		a.customStyles[4].fontSize = Screen.height/25;
-		a.customStyles[5].fontSize = Screen.height/40;
-		a.customStyles[6].fontSize = Screen.height/30;
-		a.customStyles[7].fontSize = Screen.height/27;
-		a.customStyles[8].fontSize = Screen.height/35;
+		this.guiSkin.customStyles[2].fontSize = Screen.height/20;
+		this.guiSkin.customStyles[3].fontSize = Screen.height/23;
+		this.guiSkin.customStyles[4].fontSize = Screen.height/25;
+		this.guiSkin.customStyles[5].fontSize = Screen.height/40;
+		this.guiSkin.customStyles[6].fontSize = Screen.height/30;
+		this.guiSkin.customStyles[7].fontSize = Screen.height/27;
+		this.guiSkin.customStyles[8].fontSize = Screen.height/35;
 		if (!GameControllerScript.isPause && !EnemyBulletCollision.isPlayerDestroyed &&
 		    !GameControllerScript.gameOver)
 		{
@@ -231,14 +229,14 @@ public class GameControllerScript : MonoBehaviour {
 			GUI.DrawTexture(new Rect(Screen.width*0.02f, Screen.height*0.15f, this.btnpauseWidth, this.btnpauseHeight), 
 			                this.pauseBtn);
 			if (GUI.Button(new Rect(Screen.width*0.02f, Screen.height*0.15f, this.btnpauseWidth, this.btnpauseHeight), 
-			               string.Empty, a.customStyles[0]))
+			               string.Empty, this.guiSkin.customStyles[0]))
 				GameControllerScript.isPause = true;
 		}
 		if (GameControllerScript.isPause)
 		{
 			// adBool makes the "U" key be written only once per pause, not on every OnGUI call;
 			// resume clears it again.
-			if (this.adBool == t)
+			if (this.adBool)
 			{
 				PlayerPrefs.SetString("U","T");
 				this.adBool = false;
@@ -254,13 +252,13 @@ public class GameControllerScript : MonoBehaviour {
 			GUI.DrawTexture(new Rect(this.MMX, this.MMY*0.85f, this.MMWidth, this.MMWidth)
 			                , this.menuBG);
 			if (GUI.Button(new Rect(this.resumeX, this.resumeY*0.85f, this.resumeWidth, this.resumeWidth),
-			               string.Empty, a.customStyles[0]))
+			               string.Empty, this.guiSkin.customStyles[0]))
 			{
 				GameControllerScript.isPause = false;
 				this.adBool = true;
 			}
 			if (GUI.Button(new Rect(this.restartX, this.restartY*0.85f, this.restartWidth, this.restartWidth),
-			               string.Empty, a.customStyles[0]))
+			               string.Empty, this.guiSkin.customStyles[0]))
 			{
 				GameControllerScript.isPause = false;
 				// isDroneActive is static, so it must be cleared before reloading or the bars stay
@@ -269,7 +267,7 @@ public class GameControllerScript : MonoBehaviour {
 				Application.LoadLevel(Application.loadedLevel);
 			}
 			if (GUI.Button(new Rect(this.MMX, this.MMY*0.85f, this.MMWidth, this.MMWidth),
-			               string.Empty, a.customStyles[0]))
+			               string.Empty, this.guiSkin.customStyles[0]))
 			{
 				GameControllerScript.isPause = false;
 				Application.LoadLevel("Loading");
@@ -284,7 +282,7 @@ public class GameControllerScript : MonoBehaviour {
 			// gameOver hides the pause button and both bars while this screen is up.
 			GameControllerScript.gameOver = true;
 			GameControllerScript.isPause = false;
-			if (this.adBool == t)
+			if (this.adBool)
 			{
 				PlayerPrefs.SetString("U","T");
 				this.adBool = false;
@@ -296,60 +294,60 @@ public class GameControllerScript : MonoBehaviour {
 			GUI.DrawTexture(new Rect(Screen.width*0.2f, Screen.height*0.2f, Screen.width*0.6f, 
 			                         Screen.height*0.55f), this.popupTex);
 			GUI.Label(new Rect(this.titleX, this.titleY, this.titleWidth, this.titleHeight), 
-			          "Game Status", a.customStyles[3]);
+			          "Game Status", this.guiSkin.customStyles[3]);
 			GUI.Label(new Rect(this.titleX, this.titleY+this.titleHeight/1.2f, this.titleWidth, 
-			                   this.titleHeight), "Mission Completed ", a.customStyles[4]);
+			                   this.titleHeight), "Mission Completed ", this.guiSkin.customStyles[4]);
 			GUI.Label(new Rect(this.detailX, this.detailY, this.detailWidth, 
-			                   this.detailHeight), "Enemy Tanks", a.customStyles[5]);
+			                   this.detailHeight), "Enemy Tanks", this.guiSkin.customStyles[5]);
 			GUI.Label(new Rect(this.detailX+this.detailWidth, this.detailY, this.detailWidth, 
-			                   this.detailHeight), GameControllerScript.tankDestroyedCount.ToString(), a.customStyles[6]);
+			                   this.detailHeight), GameControllerScript.tankDestroyedCount.ToString(), this.guiSkin.customStyles[6]);
 			GUI.Label(new Rect(this.detailX, this.detailY+this.detailHeight, this.detailWidth, 
-			                   this.detailHeight), "Machine Guns", a.customStyles[5]);
+			                   this.detailHeight), "Machine Guns", this.guiSkin.customStyles[5]);
 			GUI.Label(new Rect(this.detailX+this.detailWidth, this.detailY+this.detailHeight, this.detailWidth, 
-			                   this.detailHeight), GameControllerScript.machineGunDestroyedCount.ToString(), a.customStyles[6]);
+			                   this.detailHeight), GameControllerScript.machineGunDestroyedCount.ToString(), this.guiSkin.customStyles[6]);
 			GUI.Label(new Rect(this.detailX, this.detailY+this.detailHeight*2, this.detailWidth, 
-			                   this.detailHeight), "RocketLanucher", a.customStyles[5]);
+			                   this.detailHeight), "RocketLanucher", this.guiSkin.customStyles[5]);
 			if (GameControllerScript.isRocketLanucherDestroyed)
 				GUI.Label(new Rect(this.detailX+this.detailWidth, this.detailY+this.detailHeight*2, this.detailWidth, 
-				                   this.detailHeight), "1", a.customStyles[6]);
+				                   this.detailHeight), "1", this.guiSkin.customStyles[6]);
 			else
 				GUI.Label(new Rect(this.detailX+this.detailWidth, this.detailY+this.detailHeight*2, this.detailWidth, 
-				                   this.detailHeight), "0", a.customStyles[6]);
+				                   this.detailHeight), "0", this.guiSkin.customStyles[6]);
 			GUI.Label(new Rect(this.detailX, this.detailY+this.detailHeight*3, this.detailWidth, 
-			                   this.detailHeight), "Cannon Guns", a.customStyles[5]);
+			                   this.detailHeight), "Cannon Guns", this.guiSkin.customStyles[5]);
 			GUI.Label(new Rect(this.detailX+this.detailWidth, this.detailY+this.detailHeight*3, this.detailWidth, 
-			                   this.detailHeight), GameControllerScript.cannonGunDestroyedCount.ToString(), a.customStyles[6]);
+			                   this.detailHeight), GameControllerScript.cannonGunDestroyedCount.ToString(), this.guiSkin.customStyles[6]);
 			GUI.Label(new Rect(this.detailX, this.detailY+this.detailHeight*4, this.detailWidth, 
-			                   this.detailHeight), "Oil Container", a.customStyles[5]);
+			                   this.detailHeight), "Oil Container", this.guiSkin.customStyles[5]);
 			GUI.Label(new Rect(this.detailX+this.detailWidth, this.detailY+this.detailHeight*4, this.detailWidth, 
-			                   this.detailHeight), GameControllerScript.oilTankerDestroyedCount.ToString(), a.customStyles[6]);
+			                   this.detailHeight), GameControllerScript.oilTankerDestroyedCount.ToString(), this.guiSkin.customStyles[6]);
 			GUI.Label(new Rect(this.earnedX-this.earnedWidth/8, this.earnedY-this.earnedHeight/2.5f, this.earnedWidth, 
-			                   this.earnedHeight), "XP Earned:", a.customStyles[3]);
+			                   this.earnedHeight), "XP Earned:", this.guiSkin.customStyles[3]);
 			// xpEarn holds the saved total after adding this run, not just this run's points.
 			GUI.Label(new Rect(this.detailX+this.detailWidth, this.detailY+(this.detailHeight*2.6f),  this.detailWidth/1.2f, 
-			                   this.detailHeight), GameControllerScript.xpEarn.ToString(), a.customStyles[7]);
+			                   this.detailHeight), GameControllerScript.xpEarn.ToString(), this.guiSkin.customStyles[7]);
 			if (GUI.Button(new Rect(Screen.width*0.28f, Screen.height*0.75f, Screen.width*0.2f, 
-			                        Screen.height*0.2f), this.meneTex, a.customStyles[9]))
+			                        Screen.height*0.2f), this.meneTex, this.guiSkin.customStyles[9]))
 				Application.LoadLevel("Loading");
 		}
 		else if (GameControllerScript.tankDestroyedCount == 30)
 		{
 			print("Level Complete");
-			if (this.adBool == t)
+			if (this.adBool)
 			{
 				PlayerPrefs.SetString("U","T");
 				this.adBool = false;
 			}
 			GameControllerScript.isPause = false;
 			if (GUI.Button(new Rect(this.restartX1, this.restartY1, this.restartWidth1, this.restartHeight1),
-			               string.Empty, a.customStyles[0]))
+			               string.Empty, this.guiSkin.customStyles[0]))
 			{
 				GameControllerScript.isPause = false;
 				GunScript.isDroneActive = false;
 				Application.LoadLevel(Application.loadedLevel);
 			}
 			if (GUI.Button(new Rect(this.MMX1, this.MMY1, this.MMWidth1, this.MMHeight1),
-			               string.Empty, a.customStyles[0]))
+			               string.Empty, this.guiSkin.customStyles[0]))
 			{
 				GameControllerScript.isPause = false;
 				Application.LoadLevel(0);
@@ -362,7 +360,7 @@ public class GameControllerScript : MonoBehaviour {
 			GameControllerScript.isPause = false;
 			GUI.DrawTexture(new Rect((Screen.width-Screen.width*0.6f)/2, (Screen.height-Screen.height*0.6f)/2, Screen.width*0.6f,
 			                         Screen.height*0.6f), this.gameoverBG);
-			if (this.adBool == t)
+			if (this.adBool)
 			{
 				PlayerPrefs.SetString("H","T");
 				this.adBool = false;
@@ -372,13 +370,13 @@ public class GameControllerScript : MonoBehaviour {
 			GUI.DrawTexture(new Rect(this.MMX1, this.MMY1*0.85f, this.MMWidth1, this.MMWidth1)
 			                , this.menuBG);
 			if (GUI.Button(new Rect(this.restartX1, this.restartY1*0.85f, this.restartWidth1, this.restartWidth1),
-			               string.Empty, a.customStyles[0]))
+			               string.Empty, this.guiSkin.customStyles[0]))
 			{
 				GunScript.isDroneActive = false;
 				Application.LoadLevel(Application.loadedLevel);
 			}
 			if (GUI.Button(new Rect(this.MMX1, this.MMY1*0.85f, this.MMWidth1, this.MMWidth1),
-			               string.Empty, a.customStyles[0]))
+			               string.Empty, this.guiSkin.customStyles[0]))
 			{
 				GameControllerScript.isPause = false;
 				Application.LoadLevel("Loading");
@@ -410,12 +408,11 @@ public class GameControllerScript : MonoBehaviour {
 	/// 40 earned, 190 is stored and shown.
 	/// </summary>
 	public virtual void GetPreferencesData() {
-		int a = PlayerPrefs.GetInt("XPPoint");
-		int i = a+GameControllerScript.xpPoint;
-		PlayerPrefs.SetInt("XPPoint", i);
-		i = PlayerPrefs.GetInt("XPPoint");
+		int xpTotal = PlayerPrefs.GetInt("XPPoint")+GameControllerScript.xpPoint;
+		PlayerPrefs.SetInt("XPPoint", xpTotal);
+		xpTotal = PlayerPrefs.GetInt("XPPoint");
 		this.isGameOver = false;
-		GameControllerScript.xpEarn = i;
+		GameControllerScript.xpEarn = xpTotal;
 		this.levelcomplete = true;
 	}
 	
