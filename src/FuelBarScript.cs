@@ -36,23 +36,23 @@ public class FuelBarScript : MonoBehaviour {
 		if (GameControllerScript.isPause || EnemyBulletCollision.isPlayerDestroyed ||
 		    GameControllerScript.gameOver)
 			return;
-		float a;
+		float fillWidth;
 		// While fuel is running, the bar follows FirstPersonControl.maxFuel; otherwise it keeps
 		// the last value.
 		if (!FirstPersonControl.isFuelStart)
-			a = this.currentHealth/100*this.btnHealthWidth/1.23f;
+			fillWidth = this.currentHealth/100*this.btnHealthWidth/1.23f;
 		else
 		{
 			this.currentHealth = FirstPersonControl.maxFuel;
 			// Full fuel of 100 on a 400 px bar gives 400 / 1.23, about 325 px of fill.
-			a = this.currentHealth/100*this.btnHealthWidth/1.23f;
+			fillWidth = this.currentHealth/100*this.btnHealthWidth/1.23f;
 		}
 		
 		if(!GunScript.isDroneActive)
 		{
 			// Fill height is height minus 1.6 times height, i.e. -0.6 of it (-30 for a 50 px bar).
 			GUI.DrawTexture(new Rect(this.btnHealthX+this.btnHealthX*2.05f, (this.btnHealthY*2.5f)+this.btnHealthY*2+this.btnHealthHeight,
-			                         a, this.btnHealthHeight-this.btnHealthHeight*1.6f), 
+			                         fillWidth, this.btnHealthHeight-this.btnHealthHeight*1.6f), 
 			                this.clockFG);
 			GUI.DrawTexture(new Rect(this.btnHealthX*2.37f, (this.btnHealthY*2.5f)+this.btnHealthHeight*1.22f, this.btnHealthWidth, this.btnHealthHeight), this.clockBG);
 		}

@@ -34,23 +34,23 @@ public class HealthBarScript : MonoBehaviour {
 		if (GameControllerScript.isPause || EnemyBulletCollision.isPlayerDestroyed ||
 		    GameControllerScript.gameOver)
 			return;
-		float a;
+		float fillWidth;
 		// Once health starts falling, the bar follows GameControllerScript.maxHealth; before that
 		// it shows 100.
 		if (!GameControllerScript.isHealthFall)
-			a = this.currentHealth/100*this.btnHealthWidth/1.23f;
+			fillWidth = this.currentHealth/100*this.btnHealthWidth/1.23f;
 		else
 		{
 			this.currentHealth = GameControllerScript.maxHealth;
 			// 100 health fills 400 / 1.23, about 325 px; 50 health about 163 px.
-			a = this.currentHealth/100*this.btnHealthWidth/1.23f;
+			fillWidth = this.currentHealth/100*this.btnHealthWidth/1.23f;
 		}
 
 		if(!GunScript.isDroneActive)
 		{
 			// Fill starts at 3X (225) and Y 9.6 (240), with height -0.6 of the bar.
 			GUI.DrawTexture(new Rect(this.btnHealthX+this.btnHealthX*2, this.btnHealthY*8+this.btnHealthY*1.6f,
-			                         a, this.btnHealthHeight-this.btnHealthHeight*1.6f), 
+			                         fillWidth, this.btnHealthHeight-this.btnHealthHeight*1.6f), 
 			                this.clockFG);
 			GUI.DrawTexture(new Rect(this.btnHealthX*2.37f, this.btnHealthY*8, this.btnHealthWidth, this.btnHealthHeight), this.clockBG);
 		}

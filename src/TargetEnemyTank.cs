@@ -20,11 +20,11 @@ public class TargetEnemyTank : MonoBehaviour
     {
         if (!GameControllerScript.isPause && !EnemyBulletCollision.isPlayerDestroyed)
         {
-            Vector3 vector = target.position - transform.position;
+            Vector3 toTarget = target.position - transform.position;
             // In FixedUpdate, Time.deltaTime is the fixed step, so speed is in radians per second.
             float maxRadiansDelta = speed*Time.deltaTime;
-            Vector3 vector2 = Vector3.RotateTowards(transform.forward, vector, maxRadiansDelta, 0f);
-            transform.rotation = Quaternion.LookRotation(vector2);
+            Vector3 newForward = Vector3.RotateTowards(transform.forward, toTarget, maxRadiansDelta, 0f);
+            transform.rotation = Quaternion.LookRotation(newForward);
         }
     }
 
