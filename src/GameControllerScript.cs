@@ -30,7 +30,7 @@ public class GameControllerScript : MonoBehaviour {
 	public static bool isPause;
 	[System.NonSerialized]
 	public static bool gameOver;
-	private bool isGameOver;
+	private bool isXpPending;
 	private bool levelcomplete;
 	public GUISkin guiSkin;
 	public GUIStyle objectiveFont;
@@ -116,11 +116,11 @@ public class GameControllerScript : MonoBehaviour {
 	private bool adBool;
 	
 	/// <summary>
-	/// isGameOver starts true, meaning this run's XP has not yet been added to the saved total.
+	/// isXpPending starts true: this run's XP has not yet been added to the saved total.
 	/// </summary>
 	public GameControllerScript() {
 		this.isDeathAds = true;
-		this.isGameOver = true;
+		this.isXpPending = true;
 		this.levelcomplete = true;
 		this.isAdsFirePause = true;
 	}
@@ -287,9 +287,9 @@ public class GameControllerScript : MonoBehaviour {
 				PlayerPrefs.SetString("U","T");
 				this.adBool = false;
 			}
-			// OnGUI runs several times per frame; isGameOver limits the XP transfer to a single
+			// OnGUI runs several times per frame; isXpPending limits the XP transfer to a single
 			// time.
-			if (this.isGameOver)
+			if (this.isXpPending)
 				this.GetPreferencesData();
 			GUI.DrawTexture(new Rect(Screen.width*0.2f, Screen.height*0.2f, Screen.width*0.6f, 
 			                         Screen.height*0.55f), this.popupTex);
@@ -411,7 +411,7 @@ public class GameControllerScript : MonoBehaviour {
 		int xpTotal = PlayerPrefs.GetInt("XPPoint")+GameControllerScript.xpPoint;
 		PlayerPrefs.SetInt("XPPoint", xpTotal);
 		xpTotal = PlayerPrefs.GetInt("XPPoint");
-		this.isGameOver = false;
+		this.isXpPending = false;
 		GameControllerScript.xpEarn = xpTotal;
 		this.levelcomplete = true;
 	}

@@ -81,8 +81,8 @@ public class TurretPosition : MonoBehaviour
 							audio.clip = Shot;
 				
 							// The shot sound plays only when the menu's "SoundOn" is "True" or not set.
-							string isTurn = PlayerPrefs.GetString("SoundOn");
-							if( isTurn == "True" || isTurn == string.Empty )
+							string soundOn = PlayerPrefs.GetString("SoundOn");
+							if( soundOn == "True" || soundOn == string.Empty )
 								audio.Play();
 				
 							nextFireTime += fireRate;
@@ -136,8 +136,8 @@ public class TurretPosition : MonoBehaviour
 			{
 				FireRocket();
 				audio.clip = Shot;
-				string isTurn = PlayerPrefs.GetString("SoundOn");
-				if( isTurn == "True" || isTurn == string.Empty )
+				string soundOn = PlayerPrefs.GetString("SoundOn");
+				if( soundOn == "True" || soundOn == string.Empty )
 					audio.Play();
 				nextFireTime += fireRate;
 			}

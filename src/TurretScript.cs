@@ -42,13 +42,13 @@ public class TurretScript : MonoBehaviour
 		if(GameControllerScript.cannonRocket != 0)
 		{
 			GameControllerScript.cannonRocket--;
-			Rigidbody enemyRocketInstantiate  = null;
+			Rigidbody rocketInstantiate  = null;
 			// Spawns at the object named "TurrePosition" with the inspector's fixed rotation, then
 			// pushes it along this turret's negative local right axis.
-			enemyRocketInstantiate = (Rigidbody)Instantiate(bullet,GameObject.Find("TurrePosition").transform.position  , cannonBulletRotation);
-			enemyRocketInstantiate.rigidbody.AddForce(transform.right * -15000); 
+			rocketInstantiate = (Rigidbody)Instantiate(bullet,GameObject.Find("TurrePosition").transform.position  , cannonBulletRotation);
+			rocketInstantiate.rigidbody.AddForce(transform.right * -15000); 
 			// The rocket object is removed after 0.5 s whether or not it hits anything.
-			Destroy(enemyRocketInstantiate.gameObject , 0.5f);
+			Destroy(rocketInstantiate.gameObject , 0.5f);
 //			Calculating Turret Position wheare the smoke Particle should emit
 			Vector3 turretParticlePostion = GameObject.Find("TurretParticlePos").transform.position ;
 			
