@@ -11,10 +11,10 @@ public class FuelBarScript : MonoBehaviour {
 	public float currentHealth;
 	private object startTime;
 	public FirstPersonControl scriptObject;
-	private int btnHealthX;
-	private int btnHealthY;
-	private int btnHealthWidth;
-	private int btnHealthHeight;
+	private int btnFuelX;
+	private int btnFuelY;
+	private int btnFuelWidth;
+	private int btnFuelHeight;
 	
 	public FuelBarScript() {
 	}
@@ -26,10 +26,10 @@ public class FuelBarScript : MonoBehaviour {
 		this.startTime = 10f;
 		this.clockFGMaxWidth = this.clockFG.width;
 		this.currentHealth = 100;
-		this.btnHealthWidth = Screen.width/3;
-		this.btnHealthHeight = this.btnHealthWidth/8;
-		this.btnHealthX = (int) (this.btnHealthHeight*1.5f);
-		this.btnHealthY = this.btnHealthHeight/2;
+		this.btnFuelWidth = Screen.width/3;
+		this.btnFuelHeight = this.btnFuelWidth/8;
+		this.btnFuelX = (int) (this.btnFuelHeight*1.5f);
+		this.btnFuelY = this.btnFuelHeight/2;
 	}
 	
 	public virtual void OnGUI() {
@@ -40,21 +40,21 @@ public class FuelBarScript : MonoBehaviour {
 		// While fuel is running, the bar follows FirstPersonControl.maxFuel; otherwise it keeps
 		// the last value.
 		if (!FirstPersonControl.isFuelStart)
-			fillWidth = this.currentHealth/100*this.btnHealthWidth/1.23f;
+			fillWidth = this.currentHealth/100*this.btnFuelWidth/1.23f;
 		else
 		{
 			this.currentHealth = FirstPersonControl.maxFuel;
 			// Full fuel of 100 on a 400 px bar gives 400 / 1.23, about 325 px of fill.
-			fillWidth = this.currentHealth/100*this.btnHealthWidth/1.23f;
+			fillWidth = this.currentHealth/100*this.btnFuelWidth/1.23f;
 		}
 		
 		if(!GunScript.isDroneActive)
 		{
 			// Fill height is height minus 1.6 times height, i.e. -0.6 of it (-30 for a 50 px bar).
-			GUI.DrawTexture(new Rect(this.btnHealthX+this.btnHealthX*2.05f, (this.btnHealthY*2.5f)+this.btnHealthY*2+this.btnHealthHeight,
-			                         fillWidth, this.btnHealthHeight-this.btnHealthHeight*1.6f), 
+			GUI.DrawTexture(new Rect(this.btnFuelX+this.btnFuelX*2.05f, (this.btnFuelY*2.5f)+this.btnFuelY*2+this.btnFuelHeight,
+			                         fillWidth, this.btnFuelHeight-this.btnFuelHeight*1.6f), 
 			                this.clockFG);
-			GUI.DrawTexture(new Rect(this.btnHealthX*2.37f, (this.btnHealthY*2.5f)+this.btnHealthHeight*1.22f, this.btnHealthWidth, this.btnHealthHeight), this.clockBG);
+			GUI.DrawTexture(new Rect(this.btnFuelX*2.37f, (this.btnFuelY*2.5f)+this.btnFuelHeight*1.22f, this.btnFuelWidth, this.btnFuelHeight), this.clockBG);
 		}
 	}
 	
